@@ -1345,6 +1345,9 @@ public class GamePlayDesign : MonoBehaviour
         {
             PlayerPrefs.SetInt("star" + (MainMenu.CurrentLevel - 1), BodyTrigger.Star);
         }
+        // "levels" holds the highest level completed, which MainMenu unlocks up to (and one past).
+        if (PlayerPrefs.GetInt("levels") < MainMenu.CurrentLevel)
+            PlayerPrefs.SetInt("levels", MainMenu.CurrentLevel);
         // The delay before the complete panel is 2 s of scaled time.
         Invoke("Complete", 2f);
 

@@ -38,10 +38,16 @@ public class LoadLevel_splashScript : MonoBehaviour
 
 		void show_ad ()
 		{
+				if (is_showad && PlayerPrefs.GetInt ("removeAds") != 1) {
+						is_showad = false;
+						AdsManager.Instance.ShowInterstitail ();
+				}
 		}
 
 		void hide_ads ()
 		{
+				AdsManager.Instance.hideBanner ();
+				AdsManager.Instance.hideBanner2 ();
 		}
 	
 		public void pass_loading_level (int level_number)
