@@ -55,7 +55,10 @@ public static class Player
 				StandInHost.Touch (body, other);
 			break;
 		case "wait":
-			StandInHost.Run (float.Parse (name, CultureInfo.InvariantCulture));
+			if (float.TryParse (name, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds))
+				StandInHost.Run (seconds);
+			else
+				Console.WriteLine ("wait takes seconds, such as wait 1.5");
 			break;
 		case "show":
 			Show (name);

@@ -5,7 +5,7 @@ using UnityEngine;
 public class Motorcycle_Controller : MonoBehaviour
 {
 	public bool isAccBtn, isBrakeBtn, isLeftBtn, isRightBtn, isJump, isNos;
-	public float speed = 10, jumpSpeed = 5, nosPush = 5;
+	const float speed = 10, jumpSpeed = 5, nosPush = 5;
 	float climb;
 
 	void Update ()

@@ -51,12 +51,12 @@ namespace UnityEngine
 		public static void DestroyImmediate (Object o)
 		{
 			GameObject go = o is Component c ? c.gameObject : (GameObject)o;
-			foreach (GameObject g in StandInHost.Subtree (go).ToList ())
-				g.destroyed = true;
 			if (go.transform.parent is null)
 				StandInHost.objects.Remove (go);
 			else
 				go.transform.parent.children.Remove (go.transform);
+			foreach (GameObject g in StandInHost.Subtree (go).ToList ())
+				g.destroyed = true;
 		}
 
 		public static Object FindObjectOfType (Type type)
@@ -490,7 +490,7 @@ namespace UnityEngine
 			buildList [index].Value ();
 			building = false;
 			foreach (GameObject g in objects.ToList ())
-				Enable (g);
+				Enable (g, true);
 		}
 
 		internal static IEnumerable<GameObject> Subtree (GameObject g)
@@ -498,13 +498,14 @@ namespace UnityEngine
 			return new [] { g }.Concat (g.transform.children.SelectMany (t => Subtree (t.gameObject)));
 		}
 
-		internal static void Enable (GameObject root)
+		/// <summary>Awake (the first time) and OnEnable; fresh skips behaviours already woken.</summary>
+		internal static void Enable (GameObject root, bool fresh = false)
 		{
 			if (building)
 				return;
 			foreach (GameObject g in Subtree (root).ToList ())
 				foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour> ().ToList ()) {
-					if (!g.activeInHierarchy || !b.Alive)
+					if (!g.activeInHierarchy || !b.Alive || fresh && b.awoken)
 						continue;
 					if (!b.awoken) {
 						b.awoken = true;

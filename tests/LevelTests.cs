@@ -21,7 +21,8 @@ public class LevelTests : GameTest
 		Assert.Null (Find ("Bike1").transform.parent);
 		Assert.Equal (-47, Find ("Bike1").transform.position.x);
 		Assert.Equal ("4", level.lives [0].text);
-		Assert.True (Shown ("LevelCompleteCam") == false && level.ContAndrewardVideoButton [0].activeSelf);
+		Assert.False (Shown ("LevelCompleteCam"));
+		Assert.True (level.ContAndrewardVideoButton [0].activeSelf);
 		Assert.False (level.ContAndrewardVideoButton [1].activeSelf);
 		Assert.EndsWith ("[ads] banner 2 hidden\n[ads] banner shown\n", Log ().Replace ("\r", ""));
 	}
