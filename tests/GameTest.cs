@@ -29,7 +29,7 @@ public abstract class GameTest
 				.Where (f => !f.IsLiteral && !f.IsInitOnly).ToDictionary (f => f, f => f.GetValue (null));
 		// Arrays start again as first copied, other collections empty as they began.
 		foreach (KeyValuePair<FieldInfo, object> f in first)
-			f.Key.SetValue (null, f.Value is Array a ? a.Clone () : f.Value is ICollection ? Activator.CreateInstance (f.Key.FieldType) : f.Value);
+			f.Key.SetValue (null, f.Value is Array a ? a.Clone () : f.Value is IEnumerable && !(f.Value is string) ? Activator.CreateInstance (f.Key.FieldType) : f.Value);
 		Console.SetOut (log);
 		Scenes.Register ();
 	}
