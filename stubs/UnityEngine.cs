@@ -61,8 +61,7 @@ namespace UnityEngine
 
 		public static Object FindObjectOfType (Type type)
 		{
-			return StandInHost.objects.SelectMany (StandInHost.Subtree).Where (g => g.activeInHierarchy)
-				.SelectMany (g => g.components).FirstOrDefault (type.IsInstanceOfType);
+			return StandInHost.ActiveObjects ().SelectMany (g => g.components).FirstOrDefault (type.IsInstanceOfType);
 		}
 
 		public static T FindObjectOfType<T> () where T : Object
@@ -117,7 +116,7 @@ namespace UnityEngine
 
 		public static GameObject FindGameObjectWithTag (string tag)
 		{
-			return StandInHost.objects.SelectMany (StandInHost.Subtree).FirstOrDefault (g => g.tag == tag && g.activeInHierarchy);
+			return StandInHost.ActiveObjects ().FirstOrDefault (g => g.tag == tag);
 		}
 	}
 
@@ -180,23 +179,18 @@ namespace UnityEngine
 			StandInHost.invokes.Add (new StandInHost.Routine { owner = this, name = methodName, wakeAt = StandInHost.now + time });
 		}
 
-		public void StartCoroutine (IEnumerator routine)
-		{
-			StartCoroutine (routine, null);
-		}
-
 		public void StartCoroutine (string methodName)
 		{
-			StartCoroutine ((IEnumerator)StandInHost.Call (this, methodName), methodName);
+			StartCoroutine ((IEnumerator)StandInHost.Call (this, methodName));
 		}
 
-		void StartCoroutine (IEnumerator routine, string methodName)
+		public void StartCoroutine (IEnumerator routine)
 		{
 			if (!gameObject.activeInHierarchy) {
 				Debug.Log ("Coroutine couldn't be started because " + name + " is inactive");
 				return;
 			}
-			StandInHost.Routine r = new StandInHost.Routine { owner = this, name = methodName, body = routine };
+			StandInHost.Routine r = new StandInHost.Routine { owner = this, body = routine };
 			StandInHost.routines.Add (r);
 			StandInHost.Step (r);
 		}
@@ -548,8 +542,7 @@ namespace UnityEngine
 
 		static IEnumerable<MonoBehaviour> Running ()
 		{
-			return objects.SelectMany (Subtree).Where (g => g.activeInHierarchy)
-				.SelectMany (g => g.components.OfType<MonoBehaviour> ()).Where (b => b.awoken).ToList ();
+			return ActiveObjects ().SelectMany (g => g.components.OfType<MonoBehaviour> ()).Where (b => b.awoken).ToList ();
 		}
 
 		/// <summary>One frame: Start where due, Update, due invokes and coroutines, then scene loads.</summary>
