@@ -181,7 +181,7 @@ public static class Scenes
 		Sound ();
 		GamePlayDesign g = Obj ("GamePlay").AddComponent<GamePlayDesign> ();
 		g.LevelsToEnable = Obj ("Levels");
-		for (int n = 1; n <= 30; n++) {
+		for (int n = 1; n <= 60; n++) {
 			GameObject level = Obj ("Level" + n, g.LevelsToEnable, false);
 			for (int s = 1; s <= 3; s++)
 				Touchable ("Star" + s, level, "Star", 100 * s - 50);

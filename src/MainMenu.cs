@@ -63,6 +63,7 @@ public static MainMenu Instance
 
 void Start ()
 {
+	Time.timeScale = 1;
 
 	// Syncs the open and close buttons with the dropdown's state as saved in the scene.
 	if (DropDownMenu.activeInHierarchy) 
@@ -115,6 +116,7 @@ void Start ()
 		b.SetActive (false);
 	// The saved bike index must be inside Bikes and inside the garage preview children, or this
 	// throws.
+	bikeIndex = CurrentBike = PlayerPrefs.GetInt ("bikes");
 	Bikes [PlayerPrefs.GetInt ("bikes")].SetActive (true); 
 	StoreUpgradePanel.transform.GetChild (0).GetChild (PlayerPrefs.GetInt ("bikes")).gameObject.SetActive (true);
 	// The control key holds the strings "true" or "false"; any other value, or none, makes Gravity
@@ -427,6 +429,7 @@ public void MainMenuButtons(string ButtonName)
 	else if (ButtonName == "select")
 	{
 		StoreUpgradePanel.SetActive (false);
+		garagePanel.SetActive (false);
 		NewGamePanel.SetActive (true);
 		PlayerPrefs.SetInt("bikes",bikeIndex);
 		CurrentBike = bikeIndex;
@@ -670,6 +673,7 @@ void BackPressOPerations ()
 	else if (garagePanel.activeSelf)
 	{
 		garagePanel.SetActive (false);
+		StoreUpgradePanel.SetActive (false);
 		NewGamePanel.SetActive (true);
 		backText.text = string.Empty;
 		AdsManager.Instance.hideBanner2 ();

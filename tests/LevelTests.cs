@@ -166,8 +166,9 @@ public class LevelTests : GameTest
 	public void HomeAndNextOpenTheMenuOnItsLevels ()
 	{
 		Race ();
-		Play ("click pause", "click home", "wait 0.1");
+		Play ("click pause", "wait 0.3", "click home", "wait 0.1");
 		Assert.Equal ("MainMenu", StandInHost.SceneName);
+		Assert.Equal (1, Time.timeScale);
 		Assert.True (Shown ("LevelSelectionPanel"));
 		Assert.False (Shown ("NewGamePanel"));
 

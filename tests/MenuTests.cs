@@ -62,6 +62,8 @@ public class MenuTests : GameTest
 		Assert.True (MainMenu.isAcceleormeter);
 		Assert.True (AudioListener.pause);
 		Assert.Equal ("musicOff", menu.musicButton.image.sprite.name);
+		Play ("click garage", "click select");
+		Assert.Equal (2, PlayerPrefs.GetInt ("bikes"));
 
 		Play ("click career");
 		Assert.Equal (new [] { "starFull", "starFull", "starFull" }, Stars ("level1"));
@@ -120,7 +122,9 @@ public class MenuTests : GameTest
 		Assert.Equal ("GARAGE", TextOf ("backText"));
 		Play ("key Escape");
 		Assert.True (Shown ("NewGamePanel"));
-		Assert.False (Shown ("GaragePanel"));
+		Assert.False (Shown ("GaragePanel") || Shown ("StoreUpgradePanel"));
+		Play ("click setting", "click back");
+		Assert.False (Shown ("SettingPanel") || Shown ("LevelSelectionPanel"));
 		Play ("click quit", "click quitYes");
 		Assert.True (StandInHost.QuitRequested);
 	}
@@ -153,7 +157,7 @@ public class MenuTests : GameTest
 		Assert.Equal (1, PlayerPrefs.GetInt ("bikes"));
 		Assert.Equal (1, MainMenu.CurrentBike);
 		Assert.Equal (4, MainMenu.Currentlives);
-		Assert.False (Shown ("StoreUpgradePanel"));
+		Assert.False (Shown ("StoreUpgradePanel") || Shown ("GaragePanel"));
 	}
 
 	[Fact]
@@ -190,15 +194,16 @@ public class MenuTests : GameTest
 	[Fact]
 	public void UnlockedLevelLoadsWithTheBikesLivesAndALockedOneCannotBeTapped ()
 	{
-		PlayerPrefs.SetInt ("levels", 2);
+		PlayerPrefs.SetInt ("levels", 30);
+		PlayerPrefs.SetInt ("bikes", 1);
 		Open (Menu);
-		Play ("click career", "click level4");
-		Assert.Contains ("no active, interactable button level4", Log ());
+		Play ("click career", "click Lback", "click level32");
+		Assert.Contains ("no active, interactable button level32", Log ());
 		Assert.False (Shown ("LoadingPanel"));
-		Play ("click level3", "wait 4.6");
+		Play ("click level31", "wait 4.6");
 		Assert.Equal ("scene2", StandInHost.SceneName);
-		Assert.True (Shown ("Level3"));
-		Assert.Equal ("x 2", Object.FindObjectOfType<GamePlayDesign> ().lives [1].text);
+		Assert.True (Shown ("Level31") && Shown ("Bike1"));
+		Assert.Equal ("x 4", Object.FindObjectOfType<GamePlayDesign> ().lives [1].text);
 	}
 
 	[Fact]
