@@ -936,7 +936,7 @@ public class GamePlayDesign : MonoBehaviour
 
         // With no lives left, index 1 (the rewarded-video button) replaces index 0 (continue). The
         // reward method switches them back once a video pays out.
-        if (MainMenu.Currentlives == 0)
+        if (MainMenu.Currentlives <= 0)
         {
             ContAndrewardVideoButton[0].SetActive(false);
             ContAndrewardVideoButton[1].SetActive(true);
@@ -1126,7 +1126,7 @@ public class GamePlayDesign : MonoBehaviour
             }
 
             // No lower bound is checked here. Start swaps in the reward button when the count
-            // reaches 0, which takes continue out of reach.
+            // reaches 0 or less, which takes continue out of reach.
             MainMenu.Currentlives--;
 
             Application.LoadLevel(Application.loadedLevel);
@@ -1297,7 +1297,9 @@ public class GamePlayDesign : MonoBehaviour
         {
             AdsManager.Instance.showBanner();
         }
-        // Undoes the freeze that LevelPause scheduled.
+        // Cancels what LevelPause scheduled and undoes the freeze.
+        CancelInvoke("showPauseAds");
+        CancelInvoke("TimeScaleZero");
         Time.timeScale = 1;
     }
 

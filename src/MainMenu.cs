@@ -123,6 +123,7 @@ void Start ()
 	// the active choice.
 	Handle.interactable = PlayerPrefs.GetString ("control") == "true" ? true : false;
 	Gravity.interactable = PlayerPrefs.GetString ("control") == "true" ? false : true;
+	isControl = Handle.interactable;
 	if (!Handle.interactable)
 	{
 		ControlImage[0].SetActive (true);
@@ -353,8 +354,6 @@ public void MainMenuButtons(string ButtonName)
 	}
 	else if (ButtonName == "control")
 	{
-		// isControl starts false each scene, so the first tap sets it from that, not from the
-		// saved control value.
 		isControl = !isControl;
 		Handle.interactable = isControl;
 		Gravity.interactable = !isControl;
@@ -579,8 +578,8 @@ IEnumerator loadingVideo_text ()
 				
 				yield return new WaitForSeconds(0f);
 		}
-			// This stops every coroutine on this object, the hints loop included.
-			StopAllCoroutines();
+			// Stops only the coroutines of this name, so the hints loop goes on.
+			StopCoroutine ("loadingVideo_text");
 				
 	}
 	
@@ -714,13 +713,13 @@ void BackPressOPerations ()
 {
 	while (true) 
 	{
-		// The first pick excludes the last hint; the second pick after 3 s has all of them, and it
-		// then loops at once to overwrite it, so that one shows for a single frame.
+		// The first pick excludes the last hint; the second pick has all of them. Each shows for 3 s.
 		int h = Random.Range (0, temp.Length - 1);
 		hintsText.text = temp [h];
 		yield return new WaitForSeconds (3f);
 		h = Random.Range (0, temp.Length);
 		hintsText.text = temp [h];
+		yield return new WaitForSeconds (3f);
 	}
 }
 

@@ -179,18 +179,23 @@ namespace UnityEngine
 			StandInHost.invokes.Add (new StandInHost.Routine { owner = this, name = methodName, wakeAt = StandInHost.now + time });
 		}
 
-		public void StartCoroutine (string methodName)
+		public void CancelInvoke (string methodName)
 		{
-			StartCoroutine ((IEnumerator)StandInHost.Call (this, methodName));
+			StandInHost.invokes.RemoveAll (i => i.owner == this && i.name == methodName);
 		}
 
-		public void StartCoroutine (IEnumerator routine)
+		public void StartCoroutine (string methodName)
+		{
+			StartCoroutine ((IEnumerator)StandInHost.Call (this, methodName), methodName);
+		}
+
+		public void StartCoroutine (IEnumerator routine, string methodName = null)
 		{
 			if (!gameObject.activeInHierarchy) {
 				Debug.Log ("Coroutine couldn't be started because " + name + " is inactive");
 				return;
 			}
-			StandInHost.Routine r = new StandInHost.Routine { owner = this, body = routine };
+			StandInHost.Routine r = new StandInHost.Routine { owner = this, name = methodName, body = routine };
 			StandInHost.routines.Add (r);
 			StandInHost.Step (r);
 		}
@@ -198,6 +203,13 @@ namespace UnityEngine
 		public void StopAllCoroutines ()
 		{
 			StandInHost.StopRoutines (new [] { this });
+		}
+
+		public void StopCoroutine (string methodName)
+		{
+			foreach (StandInHost.Routine r in StandInHost.routines)
+				if (r.owner == this && r.name == methodName)
+					r.done = true;
 		}
 
 		public static void print (object message)

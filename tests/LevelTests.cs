@@ -70,6 +70,10 @@ public class LevelTests : GameTest
 		Assert.True (Shown ("PausePanel"));
 		Play ("key Escape");
 		Assert.False (Shown ("PausePanel"));
+		// Resumed within 0.2 s: neither the freeze nor the pause ad comes after.
+		Play ("wait 0.3");
+		Assert.Equal (1, Time.timeScale);
+		Assert.Equal (Log ().IndexOf ("[ads] pause ad"), Log ().LastIndexOf ("[ads] pause ad"));
 	}
 
 	[Fact]
@@ -213,6 +217,10 @@ public class LevelTests : GameTest
 		Assert.True (Shown ("continue"));
 		Assert.False (Shown ("video"));
 		Assert.StartsWith ("Loading", TextOf ("loadingText"));
+		// The video's continue goes below zero lives; the next crash asks for a video again.
+		Play ("click continue", "wait 3.6", "touch Floor1", "wait 0.5");
+		Assert.False (Shown ("continue"));
+		Assert.True (Shown ("video"));
 	}
 
 	[Fact]

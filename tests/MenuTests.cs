@@ -204,6 +204,7 @@ public class MenuTests : GameTest
 		Assert.Equal ("scene2", StandInHost.SceneName);
 		Assert.True (Shown ("Level31") && Shown ("Bike1"));
 		Assert.Equal ("x 4", Object.FindObjectOfType<GamePlayDesign> ().lives [1].text);
+		Assert.Contains ("Currentlives = 4", Log ());
 	}
 
 	[Fact]
