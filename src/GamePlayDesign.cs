@@ -91,7 +91,7 @@ public class GamePlayDesign : MonoBehaviour
         {
             if (instance == null)
             {
-                instance = (FindObjectOfType(typeof(GamePlayDesign)) as GamePlayDesign);
+                instance = FindObjectOfType<GamePlayDesign>();
             }
             return instance;
         }
