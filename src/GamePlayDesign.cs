@@ -1062,18 +1062,18 @@ public class GamePlayDesign : MonoBehaviour
     /// <summary>
     /// Button names arrive as strings from the UI. A name that matches no branch does nothing.
     /// </summary>
-    public void GameButtonDesign(string BtnNme)
+    public void GameButtonDesign(string ButtonName)
     {
 
        
-        if (BtnNme == "home")
+        if (ButtonName == "home")
         {
             // LevelPanel tells the menu scene to open on its level panel.
             Iscontinue = false;
             LevelPanel = true;
             Application.LoadLevel(0);
         }
-        else if (BtnNme == "restart")
+        else if (ButtonName == "restart")
         {
             Iscontinue = false;
             // Uses the same bike-to-lives table as Start. Start then sets it again because
@@ -1098,7 +1098,7 @@ public class GamePlayDesign : MonoBehaviour
             AdsManager.Instance.hideBanner2();
 
         }
-        else if (BtnNme == "next")
+        else if (ButtonName == "next")
         {
             Iscontinue = false;
             // isLevelComplete is static and is read after loading scene 0. Awake resets it on the
@@ -1112,7 +1112,7 @@ public class GamePlayDesign : MonoBehaviour
             Application.LoadLevel(0);
         }
 
-        else if (BtnNme == "continue")
+        else if (ButtonName == "continue")
         {
             Iscontinue = true;
             // Stars gained before a collected checkpoint are kept on continue. Without a
@@ -1132,7 +1132,7 @@ public class GamePlayDesign : MonoBehaviour
             Application.LoadLevel(Application.loadedLevel);
 
         }
-        else if (BtnNme == "close")
+        else if (ButtonName == "close")
         {
             // Child 7 of the fail panel is the popup that rewardFail shows. The same index is used
             // in both places.
